@@ -17,6 +17,7 @@ namespace OutgoingFriends.Processor
 
 		private static int Main(string[] args)
 		{
+			LogTrace();
 			try
 			{
 				Trace.TraceInformation("args: " + String.Join(" ", args));
