@@ -295,7 +295,7 @@ namespace OutgoingFriends.Processor
 			writer.WriteLine(address + "=(automatically collected),2");
 		}
 
-		private string GetPath()
+		internal static string GetPath()
 		{
 			string path;
 			using (RegistryKey key = Registry.LocalMachine.OpenSubKey(sSpamihilatorRegKey))
