@@ -26,7 +26,7 @@ namespace OutgoingFriends.Tests
 		}
 
 		/// <summary>Runs the Processor's Main as E-MailRelay starts it, returning its exit code.</summary>
-		private static int Run(out string output, params string[] args)
+		internal static int Run(out string output, params string[] args)
 		{
 			StringWriter console = new StringWriter();
 			TextWriter previous = Console.Out;

@@ -7,8 +7,8 @@ using Xunit;
 namespace OutgoingFriends.Tests
 {
 	/// <summary>
-	/// Points Mono's registry and the user's home at a fresh folder before any test reads them,
-	/// and gives each test a folder of its own.
+	/// Points Mono's HKLM at a fresh folder before any test reads it, and gives each test a folder
+	/// of its own.
 	/// </summary>
 	internal static class Sandbox
 	{
@@ -17,7 +17,6 @@ namespace OutgoingFriends.Tests
 		static Sandbox()
 		{
 			Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(sRoot, "registry"));
-			Environment.SetEnvironmentVariable("HOME", Path.Combine(sRoot, "home"));
 		}
 
 		public static string NewFolder()
