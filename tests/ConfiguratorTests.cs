@@ -28,7 +28,9 @@ namespace OutgoingFriends.Tests
 			ApplicationSettingsBase settings = (ApplicationSettingsBase) sSettings.GetProperty("Default").GetValue(null);
 			foreach (SettingsProperty setting in settings.Properties)
 				settings[setting.Name] = TypeDescriptor.GetConverter(setting.PropertyType).ConvertFromInvariantString((string) setting.DefaultValue);
-			Open();
+			mForm = new Configurator.Configurator();
+			mForm.Show();
+			Application.DoEvents();
 			Control<TextBox>("mServerName").Text = "smtp.example.com";
 		}
 
@@ -42,13 +44,6 @@ namespace OutgoingFriends.Tests
 		{
 			get { return File.ReadAllText(Path.Combine(mFolder, "Spamihilator.ini")); }
 			set { File.WriteAllText(Path.Combine(mFolder, "Spamihilator.ini"), value); }
-		}
-
-		private void Open()
-		{
-			mForm = new Configurator.Configurator();
-			mForm.Show();
-			Application.DoEvents();
 		}
 
 		private T Control<T>(string name)
