@@ -9,7 +9,7 @@ namespace OutgoingFriends.Tests
 {
 	public class ProcessorTests
 	{
-		private const string Exclusions = "[OutgoingFriends.dll]\nnot.excluded@example.com=other\n*@list.example.org=exclude\ngr?g@example.com=exclude\n";
+		private const string Exclusions = "[OutgoingFriends.dll]\n; set by hand\nnot.excluded@example.com=other\n*@list.example.org=exclude\ngr?g@example.com=exclude\n\n";
 		private readonly string mFolder = Sandbox.NewFolder();
 		private readonly string mContent;
 

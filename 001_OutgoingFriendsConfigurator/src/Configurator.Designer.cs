@@ -350,7 +350,7 @@ namespace OutgoingFriends.Configurator
 			this.mPort.DataBindings.Add(new System.Windows.Forms.Binding("Value", global::OutgoingFriends.Configurator.Properties.Settings.Default, "ServerPort", true));
 			this.mPort.Location = new System.Drawing.Point(41, 46);
 			this.mPort.Maximum = new decimal(new int[] {
-			65536,
+			65535,
 			0,
 			0,
 			0});
@@ -504,7 +504,7 @@ namespace OutgoingFriends.Configurator
 			this.mListenPort.DataBindings.Add(new System.Windows.Forms.Binding("Value", global::OutgoingFriends.Configurator.Properties.Settings.Default, "ListenPort", true));
 			this.mListenPort.Location = new System.Drawing.Point(87, 8);
 			this.mListenPort.Maximum = new decimal(new int[] {
-			65536,
+			65535,
 			0,
 			0,
 			0});

@@ -230,7 +230,7 @@ namespace OutgoingFriends.Processor
 		private int RemoveFriendsCallback(object pCallbackArg, long argc, object p2, object p3)
 		{
 			// The query selects one column, so the first element is the mail address.
-			string address = ((string[])p2)[0];
+			string address = ((string[])p2)[0].ToLowerInvariant();
 			foreach (string friend in GetMatchingFriends(address))
 			{
 				mFriends.Remove(friend);
@@ -264,6 +264,10 @@ namespace OutgoingFriends.Processor
 
 		private string ReadExclusion(string line)
 		{
+			// Blank and comment lines hold no exclusion.
+			if (line.Trim().Length == 0 || line.TrimStart().StartsWith(";"))
+				return null;
+
 			int index = line.IndexOf('=');
 			// A key must be non-empty, so '=' at position 0 or absent marks the file as corrupt.
 			if (index < 1)
