@@ -265,7 +265,8 @@ namespace OutgoingFriends.Processor
 		private string ReadExclusion(string line)
 		{
 			// Blank and comment lines hold no exclusion.
-			if (line.Trim().Length == 0 || line.TrimStart().StartsWith(";"))
+			string trimmed = line.TrimStart();
+			if (trimmed.Length == 0 || trimmed.StartsWith(";"))
 				return null;
 
 			int index = line.IndexOf('=');
