@@ -71,7 +71,7 @@ namespace OutgoingFriends.Processor
 					{
 						// A line starting with '[' begins the next section, so scanning stops
 						// there.
-						while (!reader.EndOfStream && reader.Peek() != (int) '[')
+						while (!reader.EndOfStream && reader.Peek() != '[')
 						{
 							string address = ReadExclusion(reader.ReadLine());
 							if (!String.IsNullOrEmpty(address))
@@ -179,7 +179,7 @@ namespace OutgoingFriends.Processor
 					string tempFile = Path.GetTempFileName();
 					using (StreamWriter writer = File.CreateText(tempFile))
 					{
-						bool hasSpamihilatorSection = false;
+						bool hasSendersSection = false;
 						while (!reader.EndOfStream)
 						{
 							line = reader.ReadLine();
@@ -188,9 +188,9 @@ namespace OutgoingFriends.Processor
 							// look for the SENDERS section
 							if (line.Equals(sSendersSection))
 							{
-								hasSpamihilatorSection = true;
+								hasSendersSection = true;
 
-								while (!reader.EndOfStream && reader.Peek() != (int) '[')
+								while (!reader.EndOfStream && reader.Peek() != '[')
 								{
 									line = reader.ReadLine();
 									writer.WriteLine(line);
@@ -211,7 +211,7 @@ namespace OutgoingFriends.Processor
 							}
 						}
 						// Without a [SENDERS] section one is appended at the end of the file.
-						if (!hasSpamihilatorSection)
+						if (!hasSendersSection)
 						{
 							writer.WriteLine(sSendersSection);
 							foreach (string friend in mFriends.Keys)
@@ -227,10 +227,10 @@ namespace OutgoingFriends.Processor
 			}
 		}
 
-		private int RemoveFriendsCallback(object pCallbackArg, long argc, object p2, object p3)
+		private int RemoveFriendsCallback(object pCallbackArg, long argc, object values, object names)
 		{
 			// The query selects one column, so the first element is the mail address.
-			string address = ((string[])p2)[0].ToLowerInvariant();
+			string address = ((string[])values)[0].ToLowerInvariant();
 			foreach (string friend in GetMatchingFriends(address))
 			{
 				mFriends.Remove(friend);
@@ -244,7 +244,7 @@ namespace OutgoingFriends.Processor
 			List<string> matching = new List<string>(mFriends.Count);
 			if (pattern.IndexOfAny(new char[] { '*', '?' }) == -1)
 			{
-				// not a wildcard search so use int the hash table for speed
+				// not a wildcard search so use the hash table for speed
 				if (mFriends.ContainsKey(pattern))
 					matching.Add(pattern);
 			}

@@ -26,7 +26,7 @@ namespace Community.CsharpSqlite
 		}
 
 		/// <summary>Called for each result row: argument, column count, values, column names.</summary>
-		public delegate int dxCallback(object pCallbackArg, long argc, object p2, object p3);
+		public delegate int dxCallback(object pCallbackArg, long argc, object values, object names);
 
 		private delegate int NativeCallback(IntPtr arg, int argc, IntPtr values, IntPtr names);
 
