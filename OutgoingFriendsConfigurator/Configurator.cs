@@ -230,16 +230,16 @@ namespace OutgoingFriends.Configurator
 				valid &= ValidateNotEmpty(mUsername, showErrors);
 				valid &= ValidateNotEmpty(mPassword, showErrors);
 			}
-			// valid1 covers only the SMTP Server Details fields, and valid2 adds the listen port.
-			// The tab holding the first invalid field is the one brought forward.
-			bool valid1 = valid;
+			// serverDetailsValid covers only the SMTP Server Details fields, and advancedValid adds
+			// the listen port. The tab holding the first invalid field is the one brought forward.
+			bool serverDetailsValid = valid;
 			valid &= ValidateNotZero(mListenPort, showErrors);
-			bool valid2 = valid;
+			bool advancedValid = valid;
 			if (showErrors)
 			{
-				if (!valid1)
+				if (!serverDetailsValid)
 					mTabControl.SelectedTab = mSmtpServerDetailsTab;
-				else if (!valid2)
+				else if (!advancedValid)
 					mTabControl.SelectedTab = mAdvancedTab;
 			}
 			return valid;
